@@ -139,7 +139,7 @@ namespace UnityEngine
 
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public override string name { get { return gameObject.name; } }
 
 		public T GetComponent<T>() where T : class
 		{
@@ -417,11 +417,6 @@ namespace UnityEngine
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
 		}
 	}
 

@@ -147,7 +147,9 @@ public class DressupAndPoolPartyTests : GameTest
 		Tap(Button(recipe.GetFruit_1()));
 		Tap(Button(recipe.GetFruit_1()));
 		Assert.True(party.cross.activeSelf);
+		Host.Run(2f);
 		Tap(wrongBottle);
+		Assert.True(party.cross.activeSelf);
 		Host.Run(3f);
 		Assert.Equal(1, Count("sound: anyFruitDrop"));
 		Assert.Equal(0, Count("sound: milkPouring"));

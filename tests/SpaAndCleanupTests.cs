@@ -134,9 +134,19 @@ public class SpaAndCleanupTests : GameTest
 	}
 
 	[Fact]
-	public void PoolCleanupSweepsLeavesOnlyInOrderAndMovesTheHint()
+	public void PoolCleanupTakesLeavesAndTrashOnlyInOrderAndMovesTheHint()
 	{
 		Open("PoolCare");
+		Tap("GlovesButton");
+		Touch("Gloves", "trash_3");
+		Touch("Gloves", "trash_1");
+		Touch("Gloves", "trash_3");
+		Touch("Gloves", "trash_2");
+		Touch("Gloves", "trash_3");
+		Assert.Equal(3, Count("sound: garbageThrowing"));
+		Touch("Gloves", "trash_4");
+		Host.Run(1.5f);
+		Host.events.Clear();
 		Tap("BroomButton");
 		GameObject firstHint = Host.Find("leave_1").transform.GetChild(0).gameObject;
 		GameObject secondHint = Host.Find("leave_2").transform.GetChild(0).gameObject;
