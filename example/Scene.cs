@@ -141,8 +141,7 @@ public static class Scene
 		{
 			GameObject fruit = Button("fruit_" + i, gamePlay, root, "OnGridButtonClicked");
 			fruit.AddComponent<UITexture>().mainTexture = Named<Texture>("fruit_" + i + "_grid");
-			fruit.AddComponent<TweenAlpha>().to = 0f;
-			fruit.GetComponent<TweenAlpha>().enabled = false;
+			Fade(fruit);
 		}
 		foreach(string name in new string[] { "bottle_white_milk", "bottle_water", "bottle_red_milk" })
 		{
@@ -163,9 +162,7 @@ public static class Scene
 		GameObject root = spa.gameObject;
 		GameObject gamePlay = Make("Gameplay", root);
 		Button("Back", gamePlay, root, "OnBackButtonPressed");
-		spa.buttons = Make("Buttons", gamePlay);
-		foreach(string name in new string[] { "Wax", "Pimple", "Sunblock" })
-			Button(name + "Button", spa.buttons, root, "On" + name + "ButtonClicked").AddComponent<UISprite>();
+		spa.buttons = ToolButtons(gamePlay, root, "Wax", "Pimple", "Sunblock");
 		spa.progressBar = Make("ProgressBar", gamePlay, false);
 		spa.progressBar.transform.localPosition = V(-818, 0);
 		GameObject fill = Make("Fill", Make("Bar", spa.progressBar));
@@ -178,8 +175,7 @@ public static class Scene
 			Scale(Item("pimple_" + i, gamePlay, "pimple_" + i), 0.5f, V(1, 1), V(0, 0), false, null, null);
 		spa.mask = Make("SunblockPanel", gamePlay);
 		spa.mask.AddComponent<UIPanel>().alpha = 0f;
-		spa.mask.AddComponent<TweenAlpha>().to = 0f;
-		spa.mask.GetComponent<TweenAlpha>().enabled = false;
+		Fade(spa.mask);
 		for(int i = 1; i <= 3; i++)
 			Item("SunblockArea" + i, spa.mask, "sun_block_mask");
 		GameObject drop = Make("Drop", gamePlay, false);
@@ -210,9 +206,7 @@ public static class Scene
 		GameObject root = cleanup.gameObject;
 		GameObject gamePlay = Make("Gameplay", root);
 		Button("Back", gamePlay, root, "OnBackButtonPressed");
-		cleanup.buttons = Make("Buttons", gamePlay);
-		foreach(string name in new string[] { "Broom", "Gloves", "Net" })
-			Button(name + "Button", cleanup.buttons, root, "On" + name + "ButtonClicked").AddComponent<UISprite>();
+		cleanup.buttons = ToolButtons(gamePlay, root, "Broom", "Gloves", "Net");
 		GameObject binCover = Make("BinCover", gamePlay);
 		Move(binCover, 0.5f, V(0, 0), V(0, 80), false);
 		cleanup.particle = Make("Particle", gamePlay, false);
@@ -274,6 +268,17 @@ public static class Scene
 		done.AddComponent<BoxCollider>();
 		done.AddComponent<UIButtonActivate>().target = popup.gameObject;
 		return done;
+	}
+
+	/// <summary>
+	/// The row of tool buttons, each with the sprite that greys once its tool is used.
+	/// </summary>
+	static GameObject ToolButtons(GameObject gamePlay, GameObject root, params string[] tools)
+	{
+		GameObject buttons = Make("Buttons", gamePlay);
+		foreach(string name in tools)
+			Button(name + "Button", buttons, root, "On" + name + "ButtonClicked").AddComponent<UISprite>();
+		return buttons;
 	}
 
 	/// <summary>
@@ -365,6 +370,13 @@ public static class Scene
 		tween.duration = duration;
 		tween.from = from;
 		tween.to = to;
+		tween.enabled = false;
+	}
+
+	static void Fade(GameObject go)
+	{
+		TweenAlpha tween = go.AddComponent<TweenAlpha>();
+		tween.to = 0f;
 		tween.enabled = false;
 	}
 

@@ -157,8 +157,9 @@ public class TweenAlpha : UITweener
 	protected override void Sample(float f)
 	{
 		float value = from + (to - from) * f;
-		if(GetComponent<UIPanel>() != null)
-			GetComponent<UIPanel>().alpha = value;
+		UIPanel panel = GetComponent<UIPanel>();
+		if(panel != null)
+			panel.alpha = value;
 		else
 			GetComponent<UIWidget>().alpha = value;
 	}

@@ -107,18 +107,14 @@ public class MenuTests : GameTest
 		Assert.Contains("ad: interstitial requested for MAINMENU", Host.events);
 		Assert.Contains("hit: Monetization / Ad Show Call / Map Selection Screen - Interstitial / 1", Host.events);
 
-		Tap("Spa");
-		Assert.True(Live<SpaPanel>() != null);
-		Tap("Back");
-		Tap("Dressup");
-		Assert.True(Live<DressupPanel>() != null);
-		Tap("Back");
-		Tap("PoolParty");
-		Assert.True(Live<PoolPartyPanel>() != null);
-		Tap("Back");
-		Tap("PoolCare");
-		Assert.True(Live<PoolCleanupPanel>() != null);
-		Tap("Back");
+		string[] areas = { "Spa", "Dressup", "PoolParty", "PoolCare" };
+		System.Type[] panels = { typeof(SpaPanel), typeof(DressupPanel), typeof(PoolPartyPanel), typeof(PoolCleanupPanel) };
+		for(int i = 0; i < areas.Length; i++)
+		{
+			Tap(areas[i]);
+			Assert.True(Object.FindObjectOfType(panels[i]) != null);
+			Tap("Back");
+		}
 		Assert.Equal(4, Count("sound: shimmer"));
 		Assert.True(Live<MapSelectionPanel>() == map);
 
