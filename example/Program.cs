@@ -23,12 +23,21 @@ public static class Program
 				Host.Run(seconds);
 				continue;
 			}
-			if(step == "Escape")
-				Host.Press(KeyCode.Escape);
-			else if(step.Contains(">"))
-				Host.Touch(Host.Find(step.Split('>')[0]), Host.Find(step.Split('>')[1]));
-			else
-				Host.Tap(step);
+			try
+			{
+				if(step == "Escape")
+					Host.Press(KeyCode.Escape);
+				else if(step.Contains(">"))
+					Host.Touch(Host.Find(step.Split('>')[0]), Host.Find(step.Split('>')[1]));
+				else
+					Host.Tap(step);
+			}
+			catch(ArgumentException e)
+			{
+				// A step that names nothing on screen is a typing slip: say so and go on.
+				Console.WriteLine(e.Message);
+				continue;
+			}
 			Host.Step();
 		}
 	}

@@ -2,9 +2,10 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// A stack of screens. Each push shows a fresh copy of that state's prefab on top and hides the
-/// screen under it, since the panels do their per-visit work in Start; each pop destroys the top
-/// screen and shows the one under it again.
+/// A stack of screens. Each push shows a fresh copy of that state's prefab on top, since the panels
+/// do their per-visit work in Start, and hides the screens under it unless it is a popup (Quit or
+/// Feedback), which opens over them. Each pop destroys the top screen and shows the new top again,
+/// with the screens under it down to the first that is not a popup.
 /// </summary>
 public class MenuManager : Singleton<MenuManager>
 {
@@ -18,8 +19,9 @@ public class MenuManager : Singleton<MenuManager>
 
 	public void PushMenu(GameManager.GameState state)
 	{
-		if(menuStack.Count > 0)
-			menuStack.Peek().gameObject.SetActive(false);
+		if(!IsPopup(state))
+			foreach(BaseMenu menu in menuStack)
+				menu.gameObject.SetActive(false);
 		foreach(BaseMenu prefab in menuPrefabs)
 		{
 			if(prefab.state == state)
@@ -47,7 +49,17 @@ public class MenuManager : Singleton<MenuManager>
 
 	private void ShowTopMenu()
 	{
-		menuStack.Peek().gameObject.SetActive(true);
+		foreach(BaseMenu menu in menuStack)
+		{
+			menu.gameObject.SetActive(true);
+			if(!IsPopup(menu.state))
+				break;
+		}
 		GameManager.Instance.ChangeGameStateTo(menuStack.Peek().state);
+	}
+
+	private static bool IsPopup(GameManager.GameState state)
+	{
+		return state == GameManager.GameState.Quit || state == GameManager.GameState.Feedback;
 	}
 }

@@ -29,32 +29,34 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void MainMenuPlayAndFeedbackPushTheirScreens()
+	public void FeedbackOpensOverTheMainMenuAndPlayUnderItHidesBoth()
 	{
+		Tap("Feedback");
+		Assert.True(Live<FeedbackPanel>() != null);
+		Assert.True(Live<MainMenuPanel>() != null);
 		Tap("Play");
 		Assert.Contains("hit: Gameplay / Button / Play Button / 1", Host.events);
 		Assert.Contains("sound: buttonClick", Host.events);
 		Assert.True(Live<MapSelectionPanel>() != null);
 		Assert.True(Live<MainMenuPanel>() == null);
+		Assert.True(Live<FeedbackPanel>() == null);
 		Tap("Back");
-		Tap("Feedback");
-		Assert.True(Live<FeedbackPanel>() != null);
+		Assert.True(Live<MainMenuPanel>() != null);
 	}
 
 	[Fact]
 	public void BackKeyOpensTheQuitPopupAndItsFlagBlocksPlayAndFeedback()
 	{
-		MainMenuPanel menu = Live<MainMenuPanel>();
 		Host.Press(KeyCode.Escape);
 		Host.Step();
 		Assert.True(GameManager.Instance.isQuitPopupActive);
 		Assert.True(Live<QuitPanel>() != null);
 		int events = Host.events.Count;
-		menu.OnPlayButtonClicked();
-		menu.OnFeedbackButtonClicked();
-		Host.Step();
+		Tap("Play");
+		Tap("Feedback");
 		Assert.Equal(events, Host.events.Count);
-		Assert.True(Live<QuitPanel>() != null);
+		Assert.True(Live<MapSelectionPanel>() == null);
+		Assert.True(Live<FeedbackPanel>() == null);
 	}
 
 	[Fact]
@@ -62,6 +64,7 @@ public class MenuTests : GameTest
 	{
 		Host.Press(KeyCode.Escape);
 		Host.Step();
+		Assert.True(Live<MainMenuPanel>() != null);
 		Tap("Yes");
 		Assert.Contains("quit: application", Host.events);
 		QuitPanel quit = Live<QuitPanel>();
