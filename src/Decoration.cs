@@ -38,6 +38,7 @@ public class Decoration : BaseItem
 		cloneObject.id = id;
 		cloneObject.name = name;
 		cloneObject.imageName = imageName;
+		cloneObject.coin_price = coin_price;
 		cloneObject.isLocked = isLocked;
 		cloneObject.position = position;
 	

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Rating popup. No and Later shrink it and pop it one second later. Yes only opens the store page
-/// and leaves the popup open.
+/// Rating popup. No and Later shrink it and pop it one second later. Yes only opens the build's
+/// store page, when its ID is set, and leaves the popup open.
 /// </summary>
 public class FeedbackPanel : BaseMenu {
 
@@ -17,16 +17,29 @@ public class FeedbackPanel : BaseMenu {
 	public void OnYesButtonClicked()
 	{
 		Singleton<SoundManager>.Instance.PlayButtonClickSound();
-		if(AndroidBundleID != null)
+#if UNITY_IPHONE
+		if(!string.IsNullOrEmpty(IOSBundleID))
+		{
+			Application.OpenURL("itms-apps://itunes.apple.com/app/id" + IOSBundleID);
+		}
+#elif UNITY_WP8
+		if(!string.IsNullOrEmpty(WP8AppID))
+		{
+			Application.OpenURL("zune:navigate?appid=" + WP8AppID);
+		}
+#else
+		if(!string.IsNullOrEmpty(AndroidBundleID))
 		{
 			Application.OpenURL("market://details?id=" + AndroidBundleID);
 		}
+#endif
 	}
 
 	public void OnNoButtonClicked()
 	{
 		gameObject.GetComponent<TweenScale>().PlayReverse();
-		// The menu is popped one second after the reverse scale tween starts.
+		// The menu is popped one second after the reverse scale tween starts, once for both buttons.
+		CancelInvoke();
 		Invoke("PopFeedback", 1f);
 		Singleton<SoundManager>.Instance.PlayButtonClickSound();
 	}
@@ -34,6 +47,7 @@ public class FeedbackPanel : BaseMenu {
 	public void OnLaterButtonClicked()
 	{
 		gameObject.GetComponent<TweenScale>().PlayReverse();
+		CancelInvoke();
 		Invoke("PopFeedback", 1f);
 		Singleton<SoundManager>.Instance.PlayButtonClickSound();
 	}

@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Bounces the indicator by swapping reverse and forward position tweens every half second. Each
-/// callback re-invokes the other.
+/// Bounces the indicator while it is shown by swapping reverse and forward position tweens every half
+/// second. Each callback re-invokes the other.
 /// </summary>
 public class HandIndicator : MonoBehaviour {
 
 	public GameObject handIndicator;
-	// Use this for initialization
-	void Start () {
+	// Starts the bounce each time the indicator is shown.
+	void OnEnable () {
 		Invoke("PlayReverseTween", 0.5f);
 	}
 
@@ -23,8 +23,8 @@ public class HandIndicator : MonoBehaviour {
 		handIndicator.GetComponent<TweenPosition>().PlayForward();
 		Invoke("PlayReverseTween", 0.5f);
 	}
-	// Update is called once per frame
-	void Update () {
+	// Stops the bounce while the indicator is hidden.
+	void OnDisable () {
 		if(!gameObject.activeInHierarchy)
 		{
 			CancelInvoke();

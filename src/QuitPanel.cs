@@ -21,7 +21,9 @@ public class QuitPanel : BaseMenu{
 	
 	public void OnNoButtonClicked(){
 		gameObject.GetComponent<TweenScale> ().PlayReverse ();
-		// The panel is popped one second later, after its shrink has played.
+		// The panel is popped one second later, after its shrink has played, once however often
+		// No is tapped.
+		CancelInvoke();
 		Invoke ("PopQuitPanel", 1.0f);
 		SoundManager.Instance.PlayButtonClickSound();
 	}

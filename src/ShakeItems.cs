@@ -15,7 +15,7 @@ public class ShakeItems : BaseItem {
 	}
 	
 	/// <summary>
-	/// Set only by the full constructor; after the parameterless one the getters return null.
+	/// Set by the full constructor or makeClone; after the parameterless one alone the getters return null.
 	/// </summary>
 	private string liquidName;
 	private string fruit_1_name;
@@ -38,6 +38,9 @@ public class ShakeItems : BaseItem {
 		cloneObject.imageName = imageName;
 		cloneObject.coin_price = coin_price;
 		cloneObject.isLocked = isLocked;
+		cloneObject.liquidName = liquidName;
+		cloneObject.fruit_1_name = fruit_1_name;
+		cloneObject.fruit_2_name = fruit_2_name;
 	
 	}
 	

@@ -22,7 +22,8 @@ public class SunblockColliderController : MonoBehaviour {
 		{
 			if(!drop.activeInHierarchy)
 				drop.SetActive(true);
-			if(other.transform.parent.gameObject.GetComponent<UIPanel>().alpha >= 0)
+			// The stop flag also blocks any further alpha, sound and bar growth after completion.
+			if(other.transform.parent.gameObject.GetComponent<UIPanel>().alpha >= 0 && !stopOnTriggerEnter)
 			{
 				other.transform.parent.GetComponent<UIPanel>().alpha += 0.05f;
 				Singleton<SoundManager>.Instance.PlaySunCreamSound();

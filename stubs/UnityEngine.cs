@@ -89,9 +89,12 @@ namespace UnityEngine
 		{
 			if(active == value)
 				return;
+			List<MonoBehaviour> awake = value ? null : Host.Awake(this);
 			active = value;
 			if(value && Host.loaded && activeInHierarchy)
 				Host.Wake(this, true);
+			if(awake != null)
+				awake.ForEach(behaviour => Host.Call(behaviour, "OnDisable", null));
 		}
 
 		public T GetComponent<T>() where T : class

@@ -41,7 +41,7 @@ public class CatalogueAndEffectsTests : GameTest
 		Assert.True(clone.isLocked);
 		ShakeItems shake = new ShakeItems();
 		game.shakeItemList[1].makeClone(ref shake);
-		Assert.Equal("shakeItems_2", shake.imageName);
+		Assert.Equal(new[] { "shakeItems_2", "bottle_water", "fruit_10_grid", "fruit_4_grid" }, new[] { shake.imageName, shake.GetLiquidName(), shake.GetFruit_1(), shake.GetFruit_2() });
 
 		Decoration glasses = new Decoration("108", "Glasses", "Glasses_1", 10, true);
 		glasses.position = new Vector3(1, 2, 3);
@@ -98,7 +98,7 @@ public class CatalogueAndEffectsTests : GameTest
 	{
 		Tap("Play");
 		Transform hand = Host.Find("Hand").transform;
-		Host.Run(1.5f);
+		Host.Run(1.45f);
 		Assert.Equal(20f, hand.localPosition.y, 1);
 		Host.Run(0.5f);
 		Assert.Equal(0f, hand.localPosition.y, 1);

@@ -86,6 +86,9 @@ public class MenuTests : GameTest
 		Tap("Yes");
 		Assert.Contains("url: market://details?id=com.example.game", Host.events);
 		Assert.True(Live<FeedbackPanel>() != null);
+		Live<FeedbackPanel>().AndroidBundleID = "";
+		Tap("Yes");
+		Assert.Equal(1, Count("url: "));
 		foreach(string button in new string[] { "No", "Later" })
 		{
 			FeedbackPanel feedback = Live<FeedbackPanel>();
