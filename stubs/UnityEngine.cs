@@ -89,7 +89,7 @@ namespace UnityEngine
 		{
 			if(active == value)
 				return;
-			List<MonoBehaviour> awake = value ? null : Host.Awake(this);
+			List<MonoBehaviour> awake = value ? null : Host.Awoken(this);
 			active = value;
 			if(value && Host.loaded && activeInHierarchy)
 				Host.Wake(this, true);
