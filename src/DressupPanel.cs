@@ -7,7 +7,7 @@ using UnityEngine;
 public class DressupPanel : BaseMenu {
 
 	/// <summary>
-	/// These values must match the literal case labels 1 to 4 in OnGridButtonClicked.
+	/// The grid categories OnGridButtonClicked switches on.
 	/// </summary>
 	private const int DRESS = 1;
 	private const int BAG = 2;
@@ -164,25 +164,25 @@ public class DressupPanel : BaseMenu {
 		// Uses the category from the last category click, which is set before the grid refills.
 		switch(gridCategorySelected)
 		{
-		case 1:
+		case DRESS:
 			dressOnCharacter.GetComponent<UITexture>().mainTexture = Resources.Load("InGameItemsDressup/Dress/" + item) as Texture;
 			dressOnCharacter.GetComponent<UITexture>().MakePixelPerfect();
 			dressOnCharacter.GetComponent<UITexture>().enabled = true;
 			break;
 
-		case 2:
+		case BAG:
 			bagOnCharacter.GetComponent<UITexture>().mainTexture = Resources.Load("InGameItemsDressup/Bag/" + item) as Texture;
 			bagOnCharacter.GetComponent<UITexture>().MakePixelPerfect();
 			bagOnCharacter.GetComponent<UITexture>().enabled = true;
 			break;
 
-		case 3:
+		case SHOE:
 			shoeOnCharacter.GetComponent<UITexture>().mainTexture = Resources.Load("InGameItemsDressup/Shoe/" + item) as Texture;
 			shoeOnCharacter.GetComponent<UITexture>().MakePixelPerfect();
 			shoeOnCharacter.GetComponent<UITexture>().enabled = true;
 			break;
 
-		case 4:
+		case NECKLACE:
 			necklaceOnCharacter.GetComponent<UITexture>().mainTexture = Resources.Load("InGameItemsDressup/Necklace/" + item) as Texture;
 			necklaceOnCharacter.GetComponent<UITexture>().MakePixelPerfect();
 			necklaceOnCharacter.GetComponent<UITexture>().enabled = true;
