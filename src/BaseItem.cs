@@ -31,8 +31,7 @@ public class BaseItem : MonoBehaviour {
 	
 	public virtual string getAtlasName()
 	{
-		string atlasPrefabName=string.Empty;		
-		return atlasPrefabName;
+		return string.Empty;
 	}	
 	
 	public virtual string getGridImageName()

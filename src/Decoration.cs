@@ -48,15 +48,13 @@ public class Decoration : BaseItem
 	public override string getAtlasName()
 	{
 		//AtlasPrefabs/108/Glasses/108_Glasses_AtlasPrefab
-		string atlasPrefabName= "AtlasPrefabs/"+id+"/"+name+"/"+id+"_"+name+"_AtlasPrefab";		
-		return atlasPrefabName;
+		return "AtlasPrefabs/"+id+"/"+name+"/"+id+"_"+name+"_AtlasPrefab";
 	}
 	
 	public override string getGridImageName()
 	{
 		// 108_Glasses_grid_Glasses_1
-		string gridImageName= id+"_"+name+"_grid"+"_"+imageName;
-		return gridImageName;
+		return id+"_"+name+"_grid"+"_"+imageName;
 	}
 	
 	/// <summary>
@@ -64,8 +62,7 @@ public class Decoration : BaseItem
 	/// </summary>
 	public override string getInGameImageName()
 	{
-		string inGameImageName= id+"_"+name+"_"+imageName;
-		return inGameImageName;
+		return id+"_"+name+"_"+imageName;
 	}
 	
 }

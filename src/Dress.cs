@@ -31,12 +31,11 @@ public class Dress : BaseItem
 	}
 	
 	/// <summary>
-	/// Example: "dress_3" gives "dress_3_grid"; the local name shadows the name field.
+	/// Example: "dress_3" gives "dress_3_grid"; id and name are not used.
 	/// </summary>
 	public string getGridImages()
 	{
-		string name = imageName+"_grid";
-		return name;
+		return imageName+"_grid";
 	}
 	
 	/// <summary>
@@ -44,7 +43,6 @@ public class Dress : BaseItem
 	/// </summary>
 	public string getInGameImage()
 	{
-		string name = imageName;
-		return name;
+		return imageName;
 	}
 }
