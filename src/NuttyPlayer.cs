@@ -72,15 +72,15 @@ public class NuttyPlayer : MonoBehaviour {
 		}
 		
 		
-		int hightestStat = dictionary[levelName];
+		int highestStat = dictionary[levelName];
 		
-		Debug.Log("Last Score "+hightestStat+" | Current Score: "+stat);
+		Debug.Log("Last Score "+highestStat+" | Current Score: "+stat);
 		
-		if(hightestStat < stat)
+		if(highestStat < stat)
 		{
 			//erase existing level score
 			dictionary.Remove(levelName);
-			//add new hightest score
+			//add new highest score
 			dictionary.Add(levelName,stat);		
 			return true;		
 		}

@@ -4,7 +4,7 @@ public class PoolPartyPanel : BaseMenu
 {
 	private bool isFruitButtonClicked;
 	private bool isJugButtonClicked;
-	private bool isIngrediendsDone;
+	private bool isIngredientsDone;
 	private int randSetNumber;
 	private ShakeItems itemsForShake;
 	private bool Fruit_1_Done;
@@ -169,8 +169,8 @@ public class PoolPartyPanel : BaseMenu
 	
 	public void IngredientPouringDone(){
 		// The extra flag keeps the jug from closing twice.
-		if(isLiquidDone && Fruit_1_Done && Fruit_2_Done && !isIngrediendsDone){
-			isIngrediendsDone = true;
+		if(isLiquidDone && Fruit_1_Done && Fruit_2_Done && !isIngredientsDone){
+			isIngredientsDone = true;
 			jugCover.GetComponent<TweenPosition>().PlayReverse();
 			jugCover.GetComponent<TweenRotation>().PlayReverse();
 			jugOnButton.transform.GetChild(0).gameObject.SetActive(true);
