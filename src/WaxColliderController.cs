@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Each wax contact adds VALUE (0.1) to both the mask alpha and the bar height.
+/// Each wax contact adds FILL_PER_CONTACT (0.1) to both the mask alpha and the bar height.
 /// </summary>
 public class WaxColliderController : MonoBehaviour {
 
@@ -10,7 +10,7 @@ public class WaxColliderController : MonoBehaviour {
 	public GameObject maskPanel;
 	bool stopOnTriggerEnter;
 	float counter;
-	float VALUE = 0.1f;
+	float FILL_PER_CONTACT = 0.1f;
 	// Use this for initialization
 	void Start () {
 		
@@ -24,9 +24,9 @@ public class WaxColliderController : MonoBehaviour {
 			// The stop flag also blocks any further alpha, sound and bar growth after completion.
 			if(maskPanel.GetComponent<UIPanel>().alpha >= 0 && !stopOnTriggerEnter)
 			{
-				maskPanel.GetComponent<UIPanel>().alpha += VALUE;
+				maskPanel.GetComponent<UIPanel>().alpha += FILL_PER_CONTACT;
 				Singleton<SoundManager>.Instance.PlayWaxApplySound();
-				counter+= VALUE;
+				counter+= FILL_PER_CONTACT;
 				Debug.Log("Counter is " + counter);
 				pbFill.transform.localScale = new Vector3(1,counter,1);
 				
